@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using LibraryConnectDB;
 using System.Data.Common;
 using MyLog;
 using Library.Business;

@@ -2,6 +2,7 @@ using System;
 
 
 using System.Data.SqlClient;
+using LibraryConnectDB;
 using System.Data;
 
 

@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Data;
 using System.Data.SqlClient; 
+using LibraryConnectDB;
 using MyLog;
 namespace Library.Business
 {
@@ -906,7 +907,7 @@ namespace Library.Business
             try
             {
                 objComm.Parameters.Add("@Article_ID", SqlDbType.Int).Value = Article_ID_find; 
-                objComm.Parameters.Add("@CityName", SqlDbType.NVarChar).Value = CityName;
+                objComm.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
                 objConn.Open(); 
                 objComm.ExecuteNonQuery();
                 return 1;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using Library.Config;
+using LibraryConnectDB;
 
 namespace Library.Business
 {
@@ -1100,7 +1100,7 @@ namespace Library.Business
             try
             {
                 myCom.Parameters.Add("@FeedBack_ID", SqlDbType.Int).Value = FeedBack_ID_find;
-                myCom.Parameters.Add("@ArticleMark", SqlDbType.Float).Value = ArticleMark;
+                myCom.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
                 myConnection.Open();
                 myCom.ExecuteNonQuery();
                 return 1;

@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using MyLog;
-using Library.Connect;
+using LibraryConnectDB;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using LibraryConnectDB;
 using System.Data;
 
 namespace Library.Business
