@@ -201,11 +201,10 @@ namespace SqlServer
             {
                 char c = statement[i];
                 if (c != '\'') { code.Append(c); continue; }
-                int end = i + 1;
-                while (end < statement.Length && !(statement[end] == '\'' && (end + 1 >= statement.Length || statement[end + 1] != '\''))) end += statement[end] == '\'' ? 2 : 1;
+                int end = LiteralEnd(statement, i);
                 if (code.Length > 0 && (code[code.Length - 1] == 'N' || code[code.Length - 1] == 'n')
                     && (code.Length == 1 || !IsWordChar(code[code.Length - 2]))) code.Length--;
-                literals.Add(statement.Substring(i, Math.Min(end + 1, statement.Length) - i));
+                literals.Add(statement.Substring(i, end - i + 1));
                 code.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
                 i = end;
             }
@@ -222,6 +221,14 @@ namespace SqlServer
             return Regex.Replace(sql, "\u0001(\\d+)\u0002", m => literals[int.Parse(m.Groups[1].Value)]);
         }
 
+        /// <summary>The index of the quote that closes the literal opened at start ('' stays inside it).</summary>
+        static int LiteralEnd(string sql, int start)
+        {
+            int i = start + 1;
+            while (i < sql.Length && !(sql[i] == '\'' && (i + 1 >= sql.Length || sql[i + 1] != '\''))) i += sql[i] == '\'' ? 2 : 1;
+            return Math.Min(i, sql.Length - 1);
+        }
+
         static bool IsWordChar(char c) { return char.IsLetterOrDigit(c) || c == '_' || c == '@'; }
 
         static string StripComments(string sql)
@@ -231,9 +238,7 @@ namespace SqlServer
             {
                 if (sql[i] == '\'')
                 {
-                    int end = sql.IndexOf('\'', i + 1);
-                    while (end >= 0 && end + 1 < sql.Length && sql[end + 1] == '\'') end = sql.IndexOf('\'', end + 2);
-                    if (end < 0) end = sql.Length - 1;
+                    int end = LiteralEnd(sql, i);
                     sb.Append(sql, i, end - i + 1);
                     i = end;
                 }
@@ -258,12 +263,10 @@ namespace SqlServer
         {
             var parts = new List<string>();
             int depth = 0, start = 0;
-            bool quoted = false;
             for (int i = 0; i < text.Length; i++)
             {
                 char c = text[i];
-                if (c == '\'') quoted = !quoted;
-                else if (quoted) continue;
+                if (c == '\'') i = LiteralEnd(text, i);
                 else if (c == '(') depth++;
                 else if (c == ')') depth--;
                 else if (c == separator && depth == 0) { parts.Add(text.Substring(start, i - start)); start = i + 1; }
