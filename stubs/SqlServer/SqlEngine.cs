@@ -277,22 +277,23 @@ namespace SqlServer
         #endregion
 
         #region Types
-        static SqlType Kind(string typeName)
+        /// <summary>The type of a T-SQL type name, or null for a name it does not know.</summary>
+        static SqlType? Kind(string typeName)
         {
             string t = typeName.ToLowerInvariant();
             if (t.Contains("int")) return SqlType.Int;
             if (t == "bit") return SqlType.Bit;
             if (t.Contains("date") || t.Contains("time")) return SqlType.DateTime;
             if (t == "float" || t == "real" || t == "double" || t == "decimal" || t == "numeric" || t == "money") return SqlType.Float;
-            return SqlType.NVarChar;
+            if (t.Contains("char") || t.Contains("text")) return SqlType.NVarChar;
+            return null;
         }
 
         /// <summary>A result column's type: from the column it comes from, else from its values.</summary>
         static SqlType ColumnType(string declared, List<object[]> rows, int column)
         {
-            if (declared.Contains("int") || declared == "bit" || declared.Contains("date") || declared.Contains("time")
-                || declared.Contains("char") || declared.Contains("text") || declared == "float" || declared == "real")
-                return Kind(declared);
+            SqlType? kind = Kind(declared);
+            if (kind != null) return kind.Value;
             foreach (object[] row in rows)
             {
                 if (row[column] is long) return SqlType.Int;
@@ -306,7 +307,7 @@ namespace SqlServer
         static object ToDeclared(object value, string typeName)
         {
             if (value == null) return null;
-            SqlType kind = Kind(typeName);
+            SqlType kind = Kind(typeName) ?? SqlType.NVarChar;
             string text = value as string;
             switch (kind)
             {
