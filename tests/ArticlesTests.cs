@@ -73,6 +73,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_ARTICLES.doSQL("DELETE FROM tbARTICLES");
+            Assert.Equal(0, Cls_ARTICLES.getMaxIdAuto());
+
             int before = Cls_ARTICLES.countRows(false);
             int a = Insert("Count art A", 1, 1, Posted, "m", "n", false), b = Insert("Count art B", 1, 1, Posted, "m", "n", false);
 

@@ -57,6 +57,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_CATEGORIES.doSQL("DELETE FROM tbCATEGORIES");
+            Assert.Equal(0, Cls_CATEGORIES.getMaxIdAuto());
+
             int before = Cls_CATEGORIES.countRows(true);
             int a = Insert("Count cat A", true), b = Insert("Count cat B", true);
 

@@ -64,6 +64,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_CITIES.doSQL("DELETE FROM tbCITIES");
+            Assert.Equal(0, Cls_CITIES.getMaxIdAuto());
+
             int before = Cls_CITIES.countRows(false);
             int a = Insert("Da Lat", 5, false), b = Insert("Nha Trang", 5, false);
 

@@ -64,6 +64,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_CONTESTS.doSQL("DELETE FROM tbCONTESTS");
+            Assert.Equal(0, Cls_CONTESTS.getMaxIdAuto());
+
             int before = Cls_CONTESTS.countRows(true);
             int a = Insert("Count contest A", true), b = Insert("Count contest B", true);
 

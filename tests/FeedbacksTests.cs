@@ -63,6 +63,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_FEEDBACKS.doSQL("DELETE FROM tbFEEDBACKS");
+            Assert.Equal(0, Cls_FEEDBACKS.getMaxIdAuto());
+
             int before = Cls_FEEDBACKS.countRows(false);
             int a = Insert(1, 1, "Count fb A", Sent, false), b = Insert(1, 1, "Count fb B", Sent, false);
 

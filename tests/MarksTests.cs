@@ -58,6 +58,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_MARKS.doSQL("DELETE FROM tbMARKS");
+            Assert.Equal(0, Cls_MARKS.getMaxIdAuto());
+
             int before = Cls_MARKS.countRows(false);
             int a = Insert(1, 1, 1, false, false), b = Insert(1, 1, 2, false, false);
 

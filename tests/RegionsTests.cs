@@ -80,6 +80,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_REGIONS.doSQL("DELETE FROM tbREGIONS");
+            Assert.Equal(0, Cls_REGIONS.getMaxIdAuto());
+
             int before = Cls_REGIONS.countRows(true);
             int a = Insert("Count A", true), b = Insert("Count B", true);
 

@@ -55,6 +55,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_ROLES.doSQL("DELETE FROM tbROLES");
+            Assert.Equal(0, Cls_ROLES.getMaxIdAuto());
+
             int before = Cls_ROLES.countRows(false);
             int a = Insert("Count role A", false), b = Insert("Count role B", false);
 

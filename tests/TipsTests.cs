@@ -65,6 +65,9 @@ namespace Library.Business.Tests
         [Fact]
         public void CountAndCheck()
         {
+            Cls_TIPS.doSQL("DELETE FROM tbTIPS");
+            Assert.Equal(0, Cls_TIPS.getMaxIdAuto());
+
             int before = Cls_TIPS.countRows(false);
             int a = Insert("Count tip A", "", false), b = Insert("Count tip B", "", false);
 

@@ -200,7 +200,7 @@ namespace Library.Business
         {
             AccessDB AccessDb = new AccessDB();
             SqlConnection SQLConn = AccessDb.Conn;
-            string sSQL = "SELECT MAX(Mark_ID) FROM tbMARKS";
+            string sSQL = "SELECT ISNULL(MAX(Mark_ID), 0) FROM tbMARKS";
             SqlCommand SQLComm = new SqlCommand(sSQL, SQLConn);
             SQLComm.CommandType = CommandType.Text;
             try

@@ -178,7 +178,7 @@ namespace Library.Business
     public static int getMaxIdAuto()
     {
       SqlConnection conn = new AccessDB().Conn;
-      String sql = "SELECT MAX(Region_ID) FROM " + TABLE_NAME;
+      String sql = "SELECT ISNULL(MAX(Region_ID), 0) FROM " + TABLE_NAME;
       SqlCommand Cmd = new SqlCommand(sql, conn);
       Cmd.CommandType = CommandType.Text;
       try

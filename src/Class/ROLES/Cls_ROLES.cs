@@ -297,7 +297,7 @@ namespace Library.Business
             AccessDB accessdb = new AccessDB();
             SqlConnection conn = accessdb.Conn;
 
-            string sql = "SELECT MAX(" + fn_Role_ID + ") FROM " + TABLE_NAME;
+            string sql = "SELECT ISNULL(MAX(" + fn_Role_ID + "), 0) FROM " + TABLE_NAME;
             SqlCommand sqlComm = new SqlCommand(sql, conn);
             sqlComm.CommandType = CommandType.Text;
 

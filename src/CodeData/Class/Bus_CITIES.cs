@@ -154,7 +154,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection Conn = new AccessDB().Conn;
-            string sSQL = "SELECT MAX(City_ID) FROM " + TABLE_NAME;
+            string sSQL = "SELECT ISNULL(MAX(City_ID), 0) FROM " + TABLE_NAME;
             SqlCommand Cmd = new SqlCommand(sSQL, Conn);
             Cmd.CommandType = CommandType.Text;
             try

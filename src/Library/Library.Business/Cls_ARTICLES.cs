@@ -389,7 +389,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection objConn = new AccessDB().Conn;
-            string strSql = "SELECT MAX(Article_ID) FROM tbARTICLES";
+            string strSql = "SELECT ISNULL(MAX(Article_ID), 0) FROM tbARTICLES";
             SqlCommand objComm = new SqlCommand(strSql, objConn);
             objComm.CommandType = CommandType.Text;
             try

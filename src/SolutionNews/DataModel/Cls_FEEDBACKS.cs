@@ -337,7 +337,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection myConnection = new AccessDB().Conn;
-            string str_SQL = "SELECT MAX(FeedBack_ID) FROM tbFEEDBACKS";
+            string str_SQL = "SELECT ISNULL(MAX(FeedBack_ID), 0) FROM tbFEEDBACKS";
             SqlCommand myCom = new SqlCommand(str_SQL, myConnection);
             myCom.CommandType = CommandType.Text;
             try

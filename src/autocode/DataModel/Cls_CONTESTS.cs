@@ -253,7 +253,7 @@ namespace Library.Business
         {
             LibraryConnectDB.AccessDB dbas = new AccessDB();
             SqlConnection sqlCon = dbas.Conn;
-            string sql = "SELECT MAX(Contest_ID) FROM tbCONTESTS";
+            string sql = "SELECT ISNULL(MAX(Contest_ID), 0) FROM tbCONTESTS";
             SqlCommand cmd = new SqlCommand(sql, sqlCon);
             cmd.CommandType = CommandType.Text;
 

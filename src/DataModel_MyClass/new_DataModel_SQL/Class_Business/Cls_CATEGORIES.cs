@@ -190,7 +190,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection conn = new AccessDB().Conn;
-            string stSQL = "SELECT MAX(Cat_ID) FROM tbCATEGORIES";
+            string stSQL = "SELECT ISNULL(MAX(Cat_ID), 0) FROM tbCATEGORIES";
             SqlCommand cmd = new SqlCommand(stSQL, conn);
             cmd.CommandType = CommandType.Text;
 

@@ -181,7 +181,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection Conn = new AccessDB().Conn;
-            string sSQL = "SELECT MAX(" + fn_User_ID + ")" +
+            string sSQL = "SELECT ISNULL(MAX(" + fn_User_ID + "), 0)" +
                                      " FROM " + TABLE_NAME;
             SqlCommand cmd = new SqlCommand(sSQL, Conn);
             cmd.CommandType = CommandType.Text;

@@ -177,7 +177,7 @@ namespace Library.Business
         public static int getMaxIdAuto()
         {
             SqlConnection oConn = new AccessDB().Conn;
-            String iSQL = "SELECT MAX(Tip_ID) FROM tbTIPS";
+            String iSQL = "SELECT ISNULL(MAX(Tip_ID), 0) FROM tbTIPS";
             SqlCommand oComm = new SqlCommand(iSQL, oConn);
             oComm.CommandType = CommandType.Text;
             try
