@@ -45,6 +45,12 @@ namespace Library.Business.Tests
             Assert.Equal(9.0, Cls_ARTICLES.getOject_Key(b + 1000).MarkAverage);
             new Cls_ARTICLES { Article_ID_find = a }.doDelete();
             Assert.Null(Cls_ARTICLES.getOject_Key(a));
+
+            Assert.Equal(1, new Cls_ARTICLES { Cat_ID = 1, User_ID = 1 }.doInsert());
+            int n = Cls_ARTICLES.getMaxIdAuto();
+            Assert.Equal(1, new Cls_ARTICLES { Article_ID_find = n }.doUpdate());
+            Assert.Equal(1, new Cls_ARTICLES { Article_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_ARTICLES.getOject_Key(n).ContentArt);
         }
 
         [Fact]

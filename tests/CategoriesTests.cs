@@ -31,6 +31,11 @@ namespace Library.Business.Tests
             new Cls_CATEGORIES { Cat_ID_find = a }.doDelete();
             Assert.Null(Cls_CATEGORIES.getOject_Key(a));
             Assert.Null(Cls_CATEGORIES.getOject_Key(b));
+
+            Assert.Equal(1, new Cls_CATEGORIES().doInsert());
+            int n = Cls_CATEGORIES.getMaxIdAuto();
+            Assert.Equal(1, new Cls_CATEGORIES { Cat_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_CATEGORIES.getOject_Key(n).CatName);
         }
 
         [Fact]

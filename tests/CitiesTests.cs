@@ -38,6 +38,11 @@ namespace Library.Business.Tests
             new Cls_CITIES { City_ID_find = a }.doDelete();
             Assert.False(Cls_CITIES.Exits_Key(a));
             Assert.True(Cls_CITIES.Exits_Key(b + 1000));
+
+            Assert.Equal(1, new Cls_CITIES { Region_ID = 1 }.doInsert());
+            int n = Cls_CITIES.getMaxIdAuto();
+            Assert.Equal(1, new Cls_CITIES { City_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_CITIES.getOject_Key(n).CityName);
         }
 
         [Fact]

@@ -37,6 +37,12 @@ namespace Library.Business.Tests
             Assert.Equal("Đã chấm", Cls_CONTESTS.getOject_Key(b + 1000).Notes);
             new Cls_CONTESTS { Contest_ID_find = a }.doDelete();
             Assert.Null(Cls_CONTESTS.getOject_Key(a));
+
+            Assert.Equal(1, new Cls_CONTESTS("No notes", null, Start, Start, Start, null, false).doInsert());
+            int n = Cls_CONTESTS.getMaxIdAuto();
+            Assert.Equal(1, new Cls_CONTESTS { Contest_ID_find = n }.doUpdate());
+            Assert.Equal(1, new Cls_CONTESTS { Contest_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_CONTESTS.getOject_Key(n).Notes);
         }
 
         [Fact]

@@ -37,6 +37,12 @@ namespace Library.Business.Tests
             Assert.Equal("Hay quá", Cls_FEEDBACKS.getOject_Key(b + 1000).FeedBackContent);
             new Cls_FEEDBACKS { FeedBack_ID_find = a }.doDelete();
             Assert.Null(Cls_FEEDBACKS.getOject_Key(a));
+
+            Assert.Equal(1, new Cls_FEEDBACKS(1, 1, null, Sent, false, "reader", null, 4.0).doInsert());
+            int n = Cls_FEEDBACKS.getMaxIdAuto();
+            Assert.Equal(1, new Cls_FEEDBACKS { FeedBack_ID_find = n }.doUpdate());
+            Assert.Equal(1, new Cls_FEEDBACKS { FeedBack_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_FEEDBACKS.getOject_Key(n).UserImage);
         }
 
         [Fact]

@@ -42,6 +42,11 @@ namespace Library.Business.Tests
             Assert.Equal(1, new Cls_REGIONS { Region_ID_find = a }.doDelete());
             Assert.Null(Cls_REGIONS.getOject_Key(a));
             Assert.NotNull(Cls_REGIONS.getOject_Key(b + 1000));
+
+            Assert.Equal(1, new Cls_REGIONS().doInsert());
+            int n = Cls_REGIONS.getMaxIdAuto();
+            Assert.Equal(1, new Cls_REGIONS { Region_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_REGIONS.getOject_Key(n).RegionName);
         }
 
         [Fact]

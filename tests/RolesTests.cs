@@ -30,6 +30,11 @@ namespace Library.Business.Tests
             Assert.Equal("Guest", Cls_ROLES.getOject_Key(b + 1000).RoleName);
             new Cls_ROLES { Role_ID_find = a }.doDelete();
             Assert.False(Cls_ROLES.Exits_Key(a));
+
+            Assert.Equal(1, new Cls_ROLES().doInsert());
+            int n = Cls_ROLES.getMaxIdAuto();
+            Assert.Equal(1, new Cls_ROLES { Role_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_ROLES.getOject_Key(n).RoleName);
         }
 
         [Fact]

@@ -37,6 +37,12 @@ namespace Library.Business.Tests
             Assert.Equal(default(DateTime), Cls_TIPS.getOject_Key(b + 1000).DatePost);
             new Cls_TIPS { Tip_ID_find = a }.doDelete();
             Assert.False(Cls_TIPS.Exits_Key(a));
+
+            Assert.Equal(1, new Cls_TIPS("No content", null, null, Posted, false).doInsert());
+            int n = Cls_TIPS.getMaxIdAuto();
+            Assert.Equal(1, new Cls_TIPS { Tip_ID_find = n }.doUpdate());
+            Assert.Equal(1, new Cls_TIPS { Tip_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_TIPS.getOject_Key(n).ContentTip);
         }
 
         [Fact]

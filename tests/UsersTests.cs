@@ -35,6 +35,12 @@ namespace Library.Business.Tests
             Assert.Equal("Trần Minh", Cls_USERS.getOject_Key(b + 1000).FullName);
             new Cls_USERS { User_ID_find = a }.doDelete();
             Assert.Null(Cls_USERS.getOject_Key(a));
+
+            Assert.Equal(1, new Cls_USERS { Role_ID = 1 }.doInsert());
+            int n = Cls_USERS.getMaxIdAuto();
+            Assert.Equal(1, new Cls_USERS { User_ID_find = n }.doUpdate());
+            Assert.Equal(1, new Cls_USERS { User_ID_find = n }.doUpdate_ALL());
+            Assert.Null(Cls_USERS.getOject_Key(n).Password);
         }
 
         [Fact]

@@ -455,7 +455,7 @@ namespace Library.Business
       Cmd.CommandType = CommandType.StoredProcedure;
       try
       {
-        Cmd.Parameters.Add("@RegionName", SqlDbType.NVarChar).Value = RegionName;
+        Cmd.Parameters.Add("@RegionName", SqlDbType.NVarChar).Value = (object)RegionName ?? System.DBNull.Value;
         Cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
 
         conn.Open();
@@ -511,7 +511,7 @@ namespace Library.Business
       {
         conn.Open();
         Cmd.Parameters.Add("@Region_ID_find", SqlDbType.Int).Value = Region_ID_find;
-        Cmd.Parameters.Add("@RegionName", SqlDbType.NVarChar).Value = RegionName;
+        Cmd.Parameters.Add("@RegionName", SqlDbType.NVarChar).Value = (object)RegionName ?? System.DBNull.Value;
         Cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
         Cmd.ExecuteNonQuery();
         return 1;

@@ -726,7 +726,7 @@ namespace Library.Business
 
             #region /*-*** Khai báo các tham số trong store **-*/
                 //*****************************************
-                sqlComm.Parameters.Add("@RoleName", SqlDbType.NVarChar).Value = RoleName;
+                sqlComm.Parameters.Add("@RoleName", SqlDbType.NVarChar).Value = (object)RoleName ?? System.DBNull.Value;
                 sqlComm.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
 
                 //*****************************************
@@ -838,7 +838,7 @@ namespace Library.Business
 
             //*********************************************
             sqlComm.Parameters.Add("@Role_ID_find", System.Data.SqlDbType.Int).Value = Role_ID_find;
-            sqlComm.Parameters.Add("@RoleName", System.Data.SqlDbType.NVarChar).Value = RoleName;
+            sqlComm.Parameters.Add("@RoleName", System.Data.SqlDbType.NVarChar).Value = (object)RoleName ?? System.DBNull.Value;
             sqlComm.Parameters.Add("@Hidden", System.Data.SqlDbType.Bit).Value = Hidden;
             //*********************************************
             #endregion

@@ -437,7 +437,7 @@ namespace Library.Business
             Cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-             Cmd.Parameters.Add("@CityName", SqlDbType.NVarChar).Value =this.CityName;
+             Cmd.Parameters.Add("@CityName", SqlDbType.NVarChar).Value =(object)this.CityName ?? System.DBNull.Value;
                 Cmd.Parameters.Add("@Region_ID", SqlDbType.Int).Value =this.Region_ID;
                 Cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value =this.Hidden;
                 Conn.Open();
@@ -497,7 +497,7 @@ namespace Library.Business
             {
                 Conn.Open();
                 Cmd.Parameters.Add("@City_ID_find", SqlDbType.Int).Value = this.City_ID_find;
-                Cmd.Parameters.Add("@CityName", SqlDbType.NVarChar).Value =this.CityName;
+                Cmd.Parameters.Add("@CityName", SqlDbType.NVarChar).Value =(object)this.CityName ?? System.DBNull.Value;
                 Cmd.Parameters.Add("@Region_ID", SqlDbType.Int).Value =this.Region_ID;
                 Cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value =this.Hidden;
                 Cmd.ExecuteNonQuery();

@@ -715,11 +715,11 @@ namespace Library.Business
                 objComm.Parameters.Add("@Cat_ID", SqlDbType.Int).Value = Cat_ID;
                 objComm.Parameters.Add("@User_ID", SqlDbType.Int).Value = User_ID;
                 objComm.Parameters.Add("@City_ID", SqlDbType.Int).Value = City_ID;
-                objComm.Parameters.Add("@ArticleName", SqlDbType.NVarChar).Value = ArticleName;
-                objComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = IntroImage;
-                objComm.Parameters.Add("@MaterialMain", SqlDbType.NVarChar).Value = MaterialMain;
-                objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = MaterialSecond;
-                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = ContentArt;
+                objComm.Parameters.Add("@ArticleName", SqlDbType.NVarChar).Value = (object)ArticleName ?? DBNull.Value;
+                objComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = (object)IntroImage ?? DBNull.Value;
+                objComm.Parameters.Add("@MaterialMain", SqlDbType.NVarChar).Value = (object)MaterialMain ?? DBNull.Value;
+                objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = (object)MaterialSecond ?? DBNull.Value;
+                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = (object)ContentArt ?? DBNull.Value;
                 if (DatePost.Year == 1)
                     objComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = DBNull.Value; 
                 else
@@ -731,10 +731,10 @@ namespace Library.Business
                     objComm.Parameters.Add("@DateUpdate", SqlDbType.DateTime).Value = DateUpdate;
                 objComm.Parameters.Add("@MarkAverage", SqlDbType.Float).Value = MarkAverage;
                 objComm.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
-                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
-                objComm.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
-                objComm.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = CatName;
-                objComm.Parameters.Add("@CityName", SqlDbType.NVarChar).Value = CityName;
+                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                objComm.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                objComm.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = (object)CatName ?? DBNull.Value;
+                objComm.Parameters.Add("@CityName", SqlDbType.NVarChar).Value = (object)CityName ?? DBNull.Value;
                 objConn.Open();
                 objComm.ExecuteNonQuery();
                 return 1;
@@ -780,7 +780,7 @@ namespace Library.Business
                     objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = MaterialSecond;
                 else
                     objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = DBNull.Value;
-                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = ContentArt;
+                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = (object)ContentArt ?? DBNull.Value;
 
                 if (DatePost.Year == 1)
                     objComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = DBNull.Value;  
@@ -792,7 +792,7 @@ namespace Library.Business
                 else
                     objComm.Parameters.Add("@DateUpdate", SqlDbType.DateTime).Value = DateUpdate;
                 objComm.Parameters.Add("@MarkAverage", SqlDbType.Float).Value = MarkAverage;
-                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
+                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
                 if (UserImage != null)
                     objComm.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
                 else
@@ -834,11 +834,11 @@ namespace Library.Business
                 objComm.Parameters.Add("@Cat_ID", SqlDbType.Int).Value = Cat_ID;
                 objComm.Parameters.Add("@User_ID", SqlDbType.Int).Value = User_ID;
                 objComm.Parameters.Add("@City_ID", SqlDbType.Int).Value = City_ID;
-                objComm.Parameters.Add("@ArticleName", SqlDbType.NVarChar).Value = ArticleName;
-                objComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = IntroImage;
-                objComm.Parameters.Add("@MaterialMain", SqlDbType.NVarChar).Value = MaterialMain;
-                objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = MaterialSecond;
-                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = ContentArt;
+                objComm.Parameters.Add("@ArticleName", SqlDbType.NVarChar).Value = (object)ArticleName ?? DBNull.Value;
+                objComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = (object)IntroImage ?? DBNull.Value;
+                objComm.Parameters.Add("@MaterialMain", SqlDbType.NVarChar).Value = (object)MaterialMain ?? DBNull.Value;
+                objComm.Parameters.Add("@MaterialSecond", SqlDbType.NVarChar).Value = (object)MaterialSecond ?? DBNull.Value;
+                objComm.Parameters.Add("@ContentArt", SqlDbType.NText).Value = (object)ContentArt ?? DBNull.Value;
                 if (DatePost.Year == 1)
                     objComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = DBNull.Value;
                 else
@@ -850,10 +850,10 @@ namespace Library.Business
                     objComm.Parameters.Add("@DateUpdate", SqlDbType.DateTime).Value = DateUpdate;
                 objComm.Parameters.Add("@MarkAverage", SqlDbType.Float).Value = MarkAverage;
                 objComm.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
-                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
-                objComm.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
-                objComm.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = CatName;
-                objComm.Parameters.Add("@CityName", SqlDbType.NVarChar).Value = CityName;
+                objComm.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                objComm.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                objComm.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = (object)CatName ?? DBNull.Value;
+                objComm.Parameters.Add("@CityName", SqlDbType.NVarChar).Value = (object)CityName ?? DBNull.Value;
                 objComm.ExecuteNonQuery();
                 return 1;
             }

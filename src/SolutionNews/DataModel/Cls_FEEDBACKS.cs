@@ -940,13 +940,13 @@ namespace Library.Business
             {
                 myCom.Parameters.Add("@User_ID", SqlDbType.Int).Value = User_ID;
                 myCom.Parameters.Add("@Article_ID", SqlDbType.Int).Value = Article_ID;
-                myCom.Parameters.Add("@FeedBackContent", SqlDbType.NVarChar).Value = FeedBackContent;
+                myCom.Parameters.Add("@FeedBackContent", SqlDbType.NVarChar).Value = (object)FeedBackContent ?? DBNull.Value;
                 if (FeedBackDate.Year == 1)
                     myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = DBNull.Value;
                 else myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = FeedBackDate;
                 myCom.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
-                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
-                myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
+                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
                 myCom.Parameters.Add("@ArticleMark", SqlDbType.Float).Value = ArticleMark;
                 myConnection.Open();
                 myCom.ExecuteNonQuery();
@@ -989,7 +989,7 @@ namespace Library.Business
                 if (FeedBackDate.Year == 1)
                     myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = DBNull.Value;
                 else myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = FeedBackDate;
-                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
+                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
                 if (UserImage != null)
                     myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
                 else myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = DBNull.Value;
@@ -1027,13 +1027,13 @@ namespace Library.Business
                 myCom.Parameters.Add("@FeedBack_ID_find", SqlDbType.Int).Value = FeedBack_ID_find;
                 myCom.Parameters.Add("@User_ID", SqlDbType.Int).Value = User_ID;
                 myCom.Parameters.Add("@Article_ID", SqlDbType.Int).Value = Article_ID;
-                myCom.Parameters.Add("@FeedBackContent", SqlDbType.NVarChar).Value = FeedBackContent;
+                myCom.Parameters.Add("@FeedBackContent", SqlDbType.NVarChar).Value = (object)FeedBackContent ?? DBNull.Value;
                 if (FeedBackDate.Year == 1)
                     myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = DBNull.Value;
                 else myCom.Parameters.Add("@FeedBackDate", SqlDbType.DateTime).Value = FeedBackDate;
                 myCom.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
-                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = UserName;
-                myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = UserImage;
+                myCom.Parameters.Add("@UserName", SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                myCom.Parameters.Add("@UserImage", SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
                 myCom.Parameters.Add("@ArticleMark", SqlDbType.Float).Value = ArticleMark;
                 myCom.ExecuteNonQuery();
                 return 1;

@@ -648,8 +648,8 @@ namespace Library.Business
 
             try
             {
-                sqlcmd.Parameters.Add("@ContestName", SqlDbType.NVarChar).Value = ContestName;
-                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = ContestContent;
+                sqlcmd.Parameters.Add("@ContestName", SqlDbType.NVarChar).Value = (object)ContestName ?? DBNull.Value;
+                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = (object)ContestContent ?? DBNull.Value;
 
 
                 if (DatePost.Year == 1)
@@ -667,7 +667,7 @@ namespace Library.Business
                 else
                     sqlcmd.Parameters.Add("@DateEnd", SqlDbType.DateTime).Value = DateEnd;
 
-                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = Notes;
+                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = (object)Notes ?? DBNull.Value;
                 sqlcmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
                 sqlCon.Open();
                 sqlcmd.ExecuteNonQuery();
@@ -709,7 +709,7 @@ namespace Library.Business
                 else
                     sqlcmd.Parameters.Add("@ContestName", SqlDbType.NVarChar).Value = DBNull.Value;
 
-                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = ContestContent;
+                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = (object)ContestContent ?? DBNull.Value;
                 if (DatePost.Year == 1)
                     sqlcmd.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = DBNull.Value;
                 else
@@ -727,7 +727,7 @@ namespace Library.Business
                 else
                     sqlcmd.Parameters.Add("@DateEnd", SqlDbType.DateTime).Value = DateEnd;
 
-                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = Notes;
+                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = (object)Notes ?? DBNull.Value;
 
                 sqlcmd.ExecuteNonQuery();
                 return 1;
@@ -762,8 +762,8 @@ namespace Library.Business
                 sqlCon.Open();
 
                 sqlcmd.Parameters.Add("@Contest_ID_find", SqlDbType.Int).Value = Contest_ID_find;
-                sqlcmd.Parameters.Add("@ContestName", SqlDbType.NVarChar).Value = ContestName;
-                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = ContestContent;
+                sqlcmd.Parameters.Add("@ContestName", SqlDbType.NVarChar).Value = (object)ContestName ?? DBNull.Value;
+                sqlcmd.Parameters.Add("@ContestContent", SqlDbType.NText).Value = (object)ContestContent ?? DBNull.Value;
 
 
                 if (DatePost.Year == 1)
@@ -781,7 +781,7 @@ namespace Library.Business
                 else
                     sqlcmd.Parameters.Add("@DateEnd", SqlDbType.DateTime).Value = DateEnd;
 
-                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = Notes;
+                sqlcmd.Parameters.Add("@Notes", SqlDbType.NText).Value = (object)Notes ?? DBNull.Value;
                 sqlcmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
 
                 sqlcmd.ExecuteNonQuery();

@@ -495,7 +495,7 @@ namespace Library.Business
 
             try
             {
-                cmd.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = CatName;
+                cmd.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = (object)CatName ?? DBNull.Value;
 
                 cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
 
@@ -561,7 +561,7 @@ namespace Library.Business
                 conn.Open();
                 cmd.Parameters.Add("@Cat_ID_find", SqlDbType.Int).Value = Cat_ID_find;
 
-                cmd.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = CatName;
+                cmd.Parameters.Add("@CatName", SqlDbType.NVarChar).Value = (object)CatName ?? DBNull.Value;
 
                 cmd.Parameters.Add("@Hidden", SqlDbType.Bit).Value = Hidden;
 

@@ -491,13 +491,13 @@ namespace Library.Business
             try
             {
                 cmd.Parameters.Add("@" + fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + fn_UserName.ToString(), SqlDbType.VarChar).Value = UserName;
-                cmd.Parameters.Add("@" + fn_UserImage.ToString(), SqlDbType.NVarChar).Value = UserImage;
-                cmd.Parameters.Add("@" + fn_Password.ToString(), SqlDbType.NChar).Value = Password;
-                cmd.Parameters.Add("@" + fn_FullName.ToString(), SqlDbType.NVarChar).Value = FullName;
-                cmd.Parameters.Add("@" + fn_Address.ToString(), SqlDbType.NVarChar).Value = Address;
-                cmd.Parameters.Add("@" + fn_Phone.ToString(), SqlDbType.VarChar).Value = Phone;
-                cmd.Parameters.Add("@" + fn_Email.ToString(), SqlDbType.VarChar).Value = Email;
+                cmd.Parameters.Add("@" + fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_UserImage.ToString(), SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_FullName.ToString(), SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Address.ToString(), SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
                 cmd.Parameters.Add("@" + fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
                 Conn.Open();
                 cmd.ExecuteNonQuery();
@@ -521,16 +521,16 @@ namespace Library.Business
                 Conn.Open();
                 cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID.ToString() + "_find", SqlDbType.Int).Value = User_ID_find;
                 cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = UserName;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
                 if (UserImage != null) cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = UserImage;
                 else cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = Password;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
                 if (FullName != null) cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = FullName;
                 else cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
                 if (Address != null) cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = Address;
                 else cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = Phone;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = Email;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
                 cmd.ExecuteNonQuery();
                 return 1;
             }
@@ -551,13 +551,13 @@ namespace Library.Business
                 Conn.Open();
                 cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID.ToString() + "_find", SqlDbType.Int).Value = User_ID_find;
                 cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = UserName;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = UserImage;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = Password;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = FullName;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = Address;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = Phone;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = Email;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
                 cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
                 cmd.ExecuteNonQuery();
                 return 1;

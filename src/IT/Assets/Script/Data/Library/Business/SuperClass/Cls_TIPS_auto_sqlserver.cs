@@ -451,9 +451,9 @@ namespace Library.Business
             oComm.CommandType = CommandType.StoredProcedure;
             try
             {
-                oComm.Parameters.Add("@TipName", SqlDbType.NVarChar).Value = this.TipName;
-                oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = this.IntroImage;
-                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = this.ContentTip;
+                oComm.Parameters.Add("@TipName", SqlDbType.NVarChar).Value = (object)this.TipName ?? System.DBNull.Value;
+                oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = (object)this.IntroImage ?? System.DBNull.Value;
+                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = (object)this.ContentTip ?? System.DBNull.Value;
                 if (DatePost.Year == 1)
                     oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = System.DBNull.Value;
                 else oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = this.DatePost;
@@ -490,7 +490,7 @@ namespace Library.Business
                     oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = this.IntroImage;
                 else
                     oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = System.DBNull.Value;
-                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = this.ContentTip;
+                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = (object)this.ContentTip ?? System.DBNull.Value;
                 if (DatePost.Year == 1)
                     oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = System.DBNull.Value;
                 else oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = this.DatePost;
@@ -517,9 +517,9 @@ namespace Library.Business
             {
                 oConn.Open();
                 oComm.Parameters.Add("@Tip_ID_find", SqlDbType.Int).Value = this.Tip_ID_find;
-                oComm.Parameters.Add("@TipName", SqlDbType.NVarChar).Value = this.TipName;
-                oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = this.IntroImage;
-                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = this.ContentTip;
+                oComm.Parameters.Add("@TipName", SqlDbType.NVarChar).Value = (object)this.TipName ?? System.DBNull.Value;
+                oComm.Parameters.Add("@IntroImage", SqlDbType.NVarChar).Value = (object)this.IntroImage ?? System.DBNull.Value;
+                oComm.Parameters.Add("@ContentTip", SqlDbType.NText).Value = (object)this.ContentTip ?? System.DBNull.Value;
                 if (DatePost.Year == 1)
                     oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = System.DBNull.Value;
                 else oComm.Parameters.Add("@DatePost", SqlDbType.DateTime).Value = this.DatePost;
