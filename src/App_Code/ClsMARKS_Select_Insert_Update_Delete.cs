@@ -731,7 +731,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -763,7 +763,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -795,7 +795,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -828,7 +828,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -859,7 +859,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -888,7 +888,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }
@@ -916,7 +916,7 @@ namespace Library.Business
             }
             finally
             {
-                if (SQLComm != null) SQLConn.Dispose();
+                if (SQLComm != null) SQLComm.Dispose();
                 if (SQLConn != null) SQLConn.Close();
             }
         }

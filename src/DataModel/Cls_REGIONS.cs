@@ -437,7 +437,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -469,7 +469,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -496,7 +496,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -523,7 +523,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -555,7 +555,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -585,7 +585,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }
@@ -612,7 +612,7 @@ namespace Library.Business
       }
       finally
       {
-        if (Cmd != null) conn.Dispose();
+        if (Cmd != null) Cmd.Dispose();
         if (conn != null) conn.Close();
       }
     }

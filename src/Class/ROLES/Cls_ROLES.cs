@@ -705,7 +705,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
         }
@@ -756,7 +756,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
         }
@@ -811,7 +811,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
 
@@ -864,7 +864,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
 
@@ -912,7 +912,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
 
@@ -965,7 +965,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
 
@@ -1015,7 +1015,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlComm != null) conn.Dispose();
+                if (sqlComm != null) sqlComm.Dispose();
                 if (conn != null) conn.Close();
             }
 

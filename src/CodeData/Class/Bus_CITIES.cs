@@ -424,7 +424,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }
@@ -452,7 +452,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }
@@ -482,7 +482,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }
@@ -511,7 +511,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }
@@ -539,7 +539,7 @@ namespace Library.Business
             }
             finally
             {
-              if (Cmd != null) Conn.Dispose();
+              if (Cmd != null) Cmd.Dispose();
               if (Conn != null) Conn.Close();
             }
         }
@@ -566,7 +566,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }
@@ -593,7 +593,7 @@ namespace Library.Business
             }
             finally
             {
-                if (Cmd != null) Conn.Dispose();
+                if (Cmd != null) Cmd.Dispose();
                 if (Conn != null) Conn.Close();
             }
         }

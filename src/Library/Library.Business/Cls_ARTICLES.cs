@@ -699,7 +699,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -747,7 +747,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -816,7 +816,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -865,7 +865,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -893,7 +893,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -920,7 +920,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }
@@ -945,7 +945,7 @@ namespace Library.Business
             finally
             {
                 if (objComm != null)
-                    objConn.Dispose();
+                    objComm.Dispose();
                 if (objConn != null)
                     objConn.Close();
             }

@@ -921,7 +921,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }
@@ -961,7 +961,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }
@@ -1006,7 +1006,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }
@@ -1047,7 +1047,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }
@@ -1081,7 +1081,7 @@ namespace Library.Business
             finally
             {
                 if (cmdD != null)
-                    connectObD.Dispose();
+                    cmdD.Dispose();
                 if (connectObD != null)
                     connectObD.Close();
             }
@@ -1114,7 +1114,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }
@@ -1146,7 +1146,7 @@ namespace Library.Business
             finally
             {
                 if (myCom != null)
-                    myConnection.Dispose();
+                    myCom.Dispose();
                 if (myConnection != null)
                     myConnection.Close();
             }

@@ -628,7 +628,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -681,7 +681,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -740,7 +740,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -795,7 +795,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -830,7 +830,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -865,7 +865,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }
@@ -900,7 +900,7 @@ namespace Library.Business
             }
             finally
             {
-                if (sqlcmd != null) sqlCon.Dispose();
+                if (sqlcmd != null) sqlcmd.Dispose();
                 if (sqlCon != null) sqlCon.Close();
             }
         }

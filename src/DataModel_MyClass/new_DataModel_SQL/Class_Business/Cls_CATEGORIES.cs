@@ -479,7 +479,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method
@@ -511,7 +511,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method
@@ -546,7 +546,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method
@@ -576,7 +576,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method
@@ -607,7 +607,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }
@@ -634,7 +634,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method
@@ -660,7 +660,7 @@ namespace Library.Business
             }
             finally
             {
-                if (cmd != null) conn.Dispose();
+                if (cmd != null) cmd.Dispose();
                 if (conn != null) conn.Close();
             }
         }//end method

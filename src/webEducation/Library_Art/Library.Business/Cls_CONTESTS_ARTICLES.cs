@@ -764,7 +764,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -802,7 +802,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -837,7 +837,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -874,7 +874,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -911,7 +911,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -941,7 +941,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }
@@ -975,7 +975,7 @@ namespace Library.Business
             finally
             {
                 if (cmd != null)
-                    conn.Dispose();
+                    cmd.Dispose();
                 if (conn != null)
                     conn.Close();
             }

@@ -477,7 +477,7 @@ namespace Library.Business
                 return true;
             }
             catch (SqlException ex) { throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
         /// <summary>
         /// Thực hiện thêm 1 record vào bảng.
@@ -504,7 +504,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
         /// <summary>
         /// Thực hiện cập nhật một dòng của bảng. update không tác động vào Key và Hidden
@@ -535,7 +535,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
         /// <summary>
         /// Thực hiện cập nhật tất cả các trường của bảng.
@@ -563,7 +563,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
         /// <summary>
         /// Thực hiện cập nhật Khóa ngoại. cập nhật PK trong đó.
@@ -586,7 +586,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
 
         /// <summary>
@@ -607,7 +607,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); return -1; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
         /// <summary>
         /// Thực hiện xóa record.
@@ -626,7 +626,7 @@ namespace Library.Business
                 return 1;
             }
             catch (SqlException ex) { new MyLog.Log_DB().setLog(TABLE_NAME, ex.Message); throw ex; }
-            finally { if (cmd != null) Conn.Dispose(); if (Conn != null) Conn.Close(); }
+            finally { if (cmd != null) cmd.Dispose(); if (Conn != null) Conn.Close(); }
         }
 
         #endregion

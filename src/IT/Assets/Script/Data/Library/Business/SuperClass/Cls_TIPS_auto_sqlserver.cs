@@ -440,7 +440,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -469,7 +469,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -504,7 +504,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -534,7 +534,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -559,7 +559,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -583,7 +583,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
@@ -606,7 +606,7 @@ namespace Library.Business
             }
             finally
             {
-                if (oComm != null) { oConn.Dispose(); }
+                if (oComm != null) { oComm.Dispose(); }
                 if (oConn != null) { oConn.Close(); }
             }
         }
