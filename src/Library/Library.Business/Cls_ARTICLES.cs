@@ -1104,8 +1104,8 @@ namespace Library.Business
             DataTable table = null;
             try
             {
-                SqlParameter TuNgay = new SqlParameter("TuNgay", SqlDbType.NVarChar); TuNgay.Value = tungay;
-                SqlParameter DenNgay = new SqlParameter("DenNgay", SqlDbType.NVarChar); DenNgay.Value = denngay;
+                SqlParameter TuNgay = new SqlParameter("TuNgay", SqlDbType.DateTime); TuNgay.Value = tungay;
+                SqlParameter DenNgay = new SqlParameter("DenNgay", SqlDbType.DateTime); DenNgay.Value = denngay;
                 string strSQL = "st_ZC_Get_Articles_ByDate";
                 table = DBcommon.getDataTable_produce(strSQL, TuNgay, DenNgay);
                 return table;
@@ -1120,8 +1120,8 @@ namespace Library.Business
             DataTable table = null;
             try
             {
-                SqlParameter TuNgay = new SqlParameter("TuNgay", SqlDbType.NVarChar); TuNgay.Value = tungay;
-                SqlParameter DenNgay = new SqlParameter("DenNgay", SqlDbType.NVarChar); DenNgay.Value = denngay;
+                SqlParameter TuNgay = new SqlParameter("TuNgay", SqlDbType.DateTime); TuNgay.Value = tungay;
+                SqlParameter DenNgay = new SqlParameter("DenNgay", SqlDbType.DateTime); DenNgay.Value = denngay;
                 string strSQL = "st_ZC_Get_Articles_ByDate_GroupCat";
                 table = DBcommon.getDataTable_produce(strSQL, TuNgay, DenNgay);
                 return table;
