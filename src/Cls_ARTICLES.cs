@@ -1075,7 +1075,7 @@ namespace Library.Business
             return getArrayObject(getDataTable_My());
         }
 
-        public static Cls_ARTICLES st_ZC_GetArticle_UserName_ById(int par1)
+        public static Cls_ARTICLES st_ZC_GetArticle_UserName_ById(int key_Article_ID)
         {
             Cls_ARTICLES pro = null;    
             DataTable resulttable = null;
@@ -1083,7 +1083,7 @@ namespace Library.Business
             try
             {
                 SqlParameter par_key = new SqlParameter(fn_Article_ID, SqlDbType.Int);
-                par_key.Value = par1;
+                par_key.Value = key_Article_ID;
                 string strSQL = "st_ZC_GetArticle_UserName_ById";
                 resulttable = DBcommon.getDataTable_produce(strSQL, par_key);
             }

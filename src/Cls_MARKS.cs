@@ -974,19 +974,19 @@ namespace Library.Business
 
         #region mystored
 
-        public static double st_ZC_CheckRateByUserArticle(int par1, int par2)
+        public static double st_ZC_CheckRateByUserArticle(int Article_ID, int User_ID)
         {
             double _result = -1;
             try
             {
                 //Create Parameter
-                System.Data.SqlClient.SqlParameter par1_Param = new System.Data.SqlClient.SqlParameter(fn_Article_ID, System.Data.SqlDbType.Int);
-                par1_Param.Value = par1;
-                System.Data.SqlClient.SqlParameter par2_Param = new System.Data.SqlClient.SqlParameter(fn_User_ID, System.Data.SqlDbType.Int);
-                par2_Param.Value = par2;
+                System.Data.SqlClient.SqlParameter Article_ID_Param = new System.Data.SqlClient.SqlParameter(fn_Article_ID, System.Data.SqlDbType.Int);
+                Article_ID_Param.Value = Article_ID;
+                System.Data.SqlClient.SqlParameter User_ID_Param = new System.Data.SqlClient.SqlParameter(fn_User_ID, System.Data.SqlDbType.Int);
+                User_ID_Param.Value = User_ID;
 
 
-                DataTable dt = DBcommon.getDataTable_produce("st_ZC_CheckRateByUserArticle", par1_Param, par2_Param);
+                DataTable dt = DBcommon.getDataTable_produce("st_ZC_CheckRateByUserArticle", Article_ID_Param, User_ID_Param);
                 Cls_MARKS[] iObjects = getArrayObject(dt);
                 if (iObjects != null)
                 {
@@ -1004,19 +1004,19 @@ namespace Library.Business
 
             return _result;
         }
-        public static int st_ZC_GetMarkID_ByUserArticle(int par1, int par2)
+        public static int st_ZC_GetMarkID_ByUserArticle(int Article_ID, int User_ID)
         {
             int _result = -1;
             try
             {
                 //Create Parameter
-                System.Data.SqlClient.SqlParameter par1_Param = new System.Data.SqlClient.SqlParameter(fn_Article_ID, System.Data.SqlDbType.Int);
-                par1_Param.Value = par1;
-                System.Data.SqlClient.SqlParameter par2_Param = new System.Data.SqlClient.SqlParameter(fn_User_ID, System.Data.SqlDbType.Int);
-                par2_Param.Value = par2;
+                System.Data.SqlClient.SqlParameter Article_ID_Param = new System.Data.SqlClient.SqlParameter(fn_Article_ID, System.Data.SqlDbType.Int);
+                Article_ID_Param.Value = Article_ID;
+                System.Data.SqlClient.SqlParameter User_ID_Param = new System.Data.SqlClient.SqlParameter(fn_User_ID, System.Data.SqlDbType.Int);
+                User_ID_Param.Value = User_ID;
 
 
-                DataTable dt = DBcommon.getDataTable_produce("st_ZC_GetMarkID_ByUserArticle", par1_Param, par2_Param);
+                DataTable dt = DBcommon.getDataTable_produce("st_ZC_GetMarkID_ByUserArticle", Article_ID_Param, User_ID_Param);
                 Cls_MARKS[] iObjects = getArrayObject(dt);
                 if (iObjects != null)
                 {

@@ -732,13 +732,13 @@ namespace Library.Business
         }
 #endregion
 
-        public static Cls_USERS st_ZC_CheckLogin(string par1,string par2)
+        public static Cls_USERS st_ZC_CheckLogin(string userName,string password)
         {
             DataTable dt;
             try
             {
-                SqlParameter pr_User = new SqlParameter(fn_UserName, SqlDbType.NVarChar); pr_User.Value = par1;
-                SqlParameter pr_Pass = new SqlParameter(fn_Password, SqlDbType.NVarChar); pr_Pass.Value = par2;
+                SqlParameter pr_User = new SqlParameter(fn_UserName, SqlDbType.NVarChar); pr_User.Value = userName;
+                SqlParameter pr_Pass = new SqlParameter(fn_Password, SqlDbType.NVarChar); pr_Pass.Value = password;
                 string sSQL = "st_ZC_CheckLogin";
                 dt = DBcommon.getDataTable_produce(sSQL, pr_User, pr_Pass);
             }
