@@ -122,7 +122,7 @@ namespace Library.Business
             SqlConnection Conn = new AccessDB().Conn;
             SqlCommand cmd = new SqlCommand("st_USERS_Count", Conn);
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.Add("@" + fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+            cmd.Parameters.Add("@" + fn_Hidden, SqlDbType.Bit).Value = Hidden;
             try
             {
                 Conn.Open();
@@ -143,7 +143,7 @@ namespace Library.Business
             cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-                cmd.Parameters.Add("@" + fn_User_ID.ToString(), SqlDbType.Int).Value = User_ID;
+                cmd.Parameters.Add("@" + fn_User_ID, SqlDbType.Int).Value = User_ID;
                 Conn.Open();
                 if ((Int32)cmd.ExecuteScalar() == 1) return true;
                 return false;
@@ -163,7 +163,7 @@ namespace Library.Business
             cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-                cmd.Parameters.Add("@" + fn_User_ID.ToString(), SqlDbType.Int).Value = key_User_ID;
+                cmd.Parameters.Add("@" + fn_User_ID, SqlDbType.Int).Value = key_User_ID;
                 Conn.Open();
                 if ((Int32)cmd.ExecuteScalar() == 1) return true;
                 return false;
@@ -354,7 +354,7 @@ namespace Library.Business
             SqlConnection Conn = new AccessDB().Conn;
             SqlCommand cmd = new SqlCommand("st_USERS_SelectAll_Hidden", Conn);
             cmd.CommandType = CommandType.StoredProcedure;
-            cmd.Parameters.Add("@" + fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+            cmd.Parameters.Add("@" + fn_Hidden, SqlDbType.Bit).Value = Hidden;
             SqlDataAdapter da = new SqlDataAdapter(cmd);
             DataTable dt = new DataTable();
             try
@@ -385,7 +385,7 @@ namespace Library.Business
             try
             {
                 Conn.Open();
-                cmd.Parameters.Add("@" + fn_User_ID.ToString(), SqlDbType.Int).Value = key_User_ID;
+                cmd.Parameters.Add("@" + fn_User_ID, SqlDbType.Int).Value = key_User_ID;
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataTable dt = new DataTable();
                 da.Fill(dt);
@@ -404,7 +404,7 @@ namespace Library.Business
             SqlCommand cmd = new SqlCommand("st_USERS_SelectByRole_ID", Conn);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.Add("@Role_ID", SqlDbType.Int).Value = Role_ID;
-            cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+            cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden, SqlDbType.Bit).Value = Hidden;
             try
             {
                 Conn.Open();
@@ -446,7 +446,7 @@ namespace Library.Business
             SqlCommand cmd = new SqlCommand("st_USERS_CountByRole_ID", Conn);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.Add("@Role_ID", SqlDbType.NVarChar).Value = Role_ID;
-            cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+            cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden, SqlDbType.Bit).Value = Hidden;
             try
             {
                 Conn.Open();
@@ -490,15 +490,15 @@ namespace Library.Business
             cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-                cmd.Parameters.Add("@" + fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_UserImage.ToString(), SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_FullName.ToString(), SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_Address.ToString(), SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
-                cmd.Parameters.Add("@" + fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+                cmd.Parameters.Add("@" + fn_Role_ID, SqlDbType.Int).Value = Role_ID;
+                cmd.Parameters.Add("@" + fn_UserName, SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_UserImage, SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Password, SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_FullName, SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Address, SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Phone, SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Email, SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
+                cmd.Parameters.Add("@" + fn_Hidden, SqlDbType.Bit).Value = Hidden;
                 Conn.Open();
                 cmd.ExecuteNonQuery();
                 return 1;
@@ -519,18 +519,18 @@ namespace Library.Business
            try
             {
                 Conn.Open();
-                cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID.ToString() + "_find", SqlDbType.Int).Value = User_ID_find;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
-                if (UserImage != null) cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = UserImage;
-                else cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
-                if (FullName != null) cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = FullName;
-                else cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
-                if (Address != null) cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = Address;
-                else cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID + "_find", SqlDbType.Int).Value = User_ID_find;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID, SqlDbType.Int).Value = Role_ID;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName, SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                if (UserImage != null) cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage, SqlDbType.NVarChar).Value = UserImage;
+                else cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage, SqlDbType.NVarChar).Value = DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Password, SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
+                if (FullName != null) cmd.Parameters.Add("@" + Cls_USERS.fn_FullName, SqlDbType.NVarChar).Value = FullName;
+                else cmd.Parameters.Add("@" + Cls_USERS.fn_FullName, SqlDbType.NVarChar).Value = DBNull.Value;
+                if (Address != null) cmd.Parameters.Add("@" + Cls_USERS.fn_Address, SqlDbType.NVarChar).Value = Address;
+                else cmd.Parameters.Add("@" + Cls_USERS.fn_Address, SqlDbType.NVarChar).Value = DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone, SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Email, SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
                 cmd.ExecuteNonQuery();
                 return 1;
             }
@@ -549,16 +549,16 @@ namespace Library.Business
             try
             {
                 Conn.Open();
-                cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID.ToString() + "_find", SqlDbType.Int).Value = User_ID_find;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID.ToString(), SqlDbType.Int).Value = Role_ID;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName.ToString(), SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage.ToString(), SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Password.ToString(), SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_FullName.ToString(), SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Address.ToString(), SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone.ToString(), SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Email.ToString(), SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
-                cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_User_ID + "_find", SqlDbType.Int).Value = User_ID_find;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Role_ID, SqlDbType.Int).Value = Role_ID;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserName, SqlDbType.VarChar).Value = (object)UserName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_UserImage, SqlDbType.NVarChar).Value = (object)UserImage ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Password, SqlDbType.NChar).Value = (object)Password ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_FullName, SqlDbType.NVarChar).Value = (object)FullName ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Address, SqlDbType.NVarChar).Value = (object)Address ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Phone, SqlDbType.VarChar).Value = (object)Phone ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Email, SqlDbType.VarChar).Value = (object)Email ?? DBNull.Value;
+                cmd.Parameters.Add("@" + Cls_USERS.fn_Hidden, SqlDbType.Bit).Value = Hidden;
                 cmd.ExecuteNonQuery();
                 return 1;
             }
@@ -600,8 +600,8 @@ namespace Library.Business
             cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-                cmd.Parameters.Add("@" + fn_User_ID.ToString(), SqlDbType.Int).Value = User_ID_find;
-                cmd.Parameters.Add("@" + fn_Hidden.ToString(), SqlDbType.Bit).Value = Hidden;
+                cmd.Parameters.Add("@" + fn_User_ID, SqlDbType.Int).Value = User_ID_find;
+                cmd.Parameters.Add("@" + fn_Hidden, SqlDbType.Bit).Value = Hidden;
                 Conn.Open();
                 cmd.ExecuteNonQuery();
                 return 1;
@@ -620,7 +620,7 @@ namespace Library.Business
             cmd.CommandType = CommandType.StoredProcedure;
             try
             {
-                cmd.Parameters.Add("@" + fn_User_ID.ToString(), SqlDbType.Int).Value = User_ID_find;
+                cmd.Parameters.Add("@" + fn_User_ID, SqlDbType.Int).Value = User_ID_find;
                 Conn.Open();
                 cmd.ExecuteNonQuery();
                 return 1;
