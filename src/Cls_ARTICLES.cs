@@ -65,9 +65,9 @@ namespace Library.Business
         private string _materialMain = null;
         private string _materialSecond = null;
         private string _contentArt = null;
-        private DateTime _datePost = new DateTime(1, 1, 1);
+        private DateTime _datePost = DateTime.MinValue;
         private int _countAverage = 0;
-        private DateTime _dateUpdate = new DateTime(1, 1, 1);
+        private DateTime _dateUpdate = DateTime.MinValue;
         private double _markAverage = 0;
         private bool _hidden = false;
         private string _userName = null;
